@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ArrowEffect : MonoBehaviour {
+		public ArrowEffect() {}
+
+	// Use this for initialization
+	void Start () {
+
+		iTween.ScaleTo (gameObject, iTween.Hash ("x",0.98, "loopType", iTween.LoopType.pingPong, "speed", 0.1f, "easeType", iTween.EaseType.easeInOutSine));
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class BgSoundController : MonoBehaviour {
+
+	public BgSoundController() {
+		
+	}
+	private static BgSoundController instance = null;
+
+	public static BgSoundController Instance
+	{
+		get{
+			return instance;
+		}
+	}
+
+	void Awake () {
+		if(instance != null && instance!= this){
+
+			Destroy(gameObject);
+			return;
+		}
+
+		instance = this;
+
+
+		GameObject.DontDestroyOnLoad(gameObject);
+	}
+}
