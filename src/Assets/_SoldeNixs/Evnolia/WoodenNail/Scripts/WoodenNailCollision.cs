@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class WoodenNailCollisio : MonoBehaviour {
+public class WoodenNailCollision : MonoBehaviour {
 
 	private int woodenNailCount;
 
