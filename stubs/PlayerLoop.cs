@@ -120,8 +120,8 @@ namespace UnityEngine
 				return false;
 			try {
 				method.Invoke (target, method.GetParameters ().Length == 0 ? null : new[] { value });
-			} catch (TargetInvocationException e) {
-				Log (e.InnerException);
+			} catch (Exception e) when (e is TargetInvocationException || e is ArgumentException) {
+				Log (e.InnerException ?? e);
 			}
 			return true;
 		}

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -95,7 +94,7 @@ public class RuleTests
 	public void PlayerSaysWhatItCannotDoAndGoesOn (string command)
 	{
 		Session s = new Session ("load 2", command, "load 1");
-		Assert.Single (s.Log.Split ('\n').Where (line => line.StartsWith ("cannot do '" + command + "'")));
+		Assert.Single (s.Log.Split ('\n'), line => line.StartsWith ("cannot do '" + command + "'"));
 		Assert.Equal (1, Application.loadedLevel);
 	}
 }
