@@ -129,8 +129,6 @@ public class Player
 	{
 		if (type == typeof(float))
 			return Number (text);
-		if (type == typeof(int))
-			return int.Parse (text, CultureInfo.InvariantCulture);
 		if (type == typeof(bool))
 			return bool.Parse (text);
 		if (type == typeof(string))
@@ -139,10 +137,6 @@ public class Player
 			return GameObject.Find (text);
 		if (typeof(Component).IsAssignableFrom (type))
 			return PartOf (text, type.Name);
-		if (type == typeof(Vector3))
-			return Point (text);
-		if (type == typeof(Vector2))
-			return (Vector2)Point (text);
 		if (type == typeof(List<Vector3>))
 			return text.Split (';').Select (Point).ToList ();
 		throw new ArgumentException ("a " + type.Name + " cannot be set");

@@ -1,4 +1,4 @@
-// Stand-in for Unity's runtime classes (Application, Time, Input, Screen, PlayerPrefs, Debug, WaitForSeconds,
+// Stand-in for Unity's runtime classes (Application, Input, Screen, PlayerPrefs, Debug, WaitForSeconds,
 // RequireComponent, KeyCode, RuntimePlatform): what the game's scripts call. Log lines go to standard output.
 using System;
 using System.Buffers.Binary;
@@ -11,7 +11,6 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None = 0,
 		Escape = 27
 	}
 
@@ -96,13 +95,6 @@ namespace UnityEngine
 		}
 	}
 
-	public static class Time
-	{
-		public static float deltaTime { get { return 1f / 30f; } }
-
-		public static float time { get { return (float)PlayerLoop.now; } }
-	}
-
 	public static class Input
 	{
 		internal static HashSet<KeyCode> held = new HashSet<KeyCode> ();
@@ -157,7 +149,6 @@ namespace UnityEngine
 		}
 	}
 
-	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
 	{
 		internal Type type;
