@@ -125,7 +125,8 @@ public class MenuTests
 	public void ScreenshotHidesTheButtonsAndWritesAPng ()
 	{
 		string file = Path.Combine (Application.persistentDataPath, "screenshot.png");
-		File.Delete (file);
+		if (File.Exists (file))
+			File.Delete (file);
 		Session s = new Session ("add camera CaptureScrn", "wait 0.1").Wire ("shot", "camera", "CaptureButtonUp").Do ("click shot");
 		Assert.False (GameObject.Find ("buttons").activeSelf);
 		Assert.Equal (new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes (file) [0..4]);
