@@ -25,6 +25,14 @@ namespace UnityEngine
 			go.kept = true;
 		}
 
+		public static Object FindObjectOfType (Type type)
+		{
+			foreach (GameObject go in GameObject.scene)
+				if (go.activeSelf && go.GetComponent (type))
+					return go.GetComponent (type);
+			return null;
+		}
+
 		internal virtual void Remove ()
 		{
 			destroyed = true;

@@ -131,5 +131,8 @@ public class MenuTests
 		Assert.False (GameObject.Find ("buttons").activeSelf);
 		Assert.Equal (new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes (file) [0..4]);
 		Assert.Contains ("Application Data-->" + Application.persistentDataPath, s.Log);
+		GameObject.Find ("buttons").SetActive (true);
+		CaptureScrn.Instance.CaptureScreen ();
+		Assert.False (GameObject.Find ("buttons").activeSelf);
 	}
 }

@@ -109,13 +109,13 @@ public class ToolTests
 	{
 		Session s = new Session ("add gun LaserGunCollision", "place outerFat1 1.5 2", "wait 0.1");
 		GameObject.Find ("lazerGunSound").audio.Play ();
-		for (int fat = 1; fat <= 9; fat++)
+		for (int fat = 2; fat <= 9; fat++)
 			s.Do ("hit gun outerFat" + fat);
 		s.Do ("hit gun outerFat1");
 		Assert.True (Session.Playing ("lazerGunSound"));
 		Assert.Equal (1.5f, Session.At ("fatBurnParticles").position.x);
 		Assert.True (Session.Playing ("fatBurnSound") && Session.Playing ("fatBurnParticles"));
-		Assert.False (Session.Has<BoxCollider> ("outerFat1"));
+		Assert.False (Session.Has<BoxCollider2D> ("outerFat1"));
 		s.Do ("wait 0.6");
 		Assert.Equal (0f, Session.At ("outerFat1").localScale.x);
 		s.Do ("hit gun outerFat10");

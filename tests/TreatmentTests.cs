@@ -62,7 +62,7 @@ public class TreatmentTests
 		s.Do ("wait 4", "add germKiller EarCollison", "wait 0.1");
 		Hits (s, "germKiller", "germ", 1, 6);
 		s.Do ("wait 3");
-		Assert.Equal (0f, Session.At ("noseInnerPartDialog").localScale.y);
+		Assert.Equal (-7.18f, Session.At ("noseInnerPartDialog").localPosition.x, 3);
 		Assert.Equal (2.44f, Session.At ("nextBatn").position.x, 3);
 	}
 

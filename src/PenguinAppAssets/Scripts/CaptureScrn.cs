@@ -15,7 +15,7 @@ public class CaptureScrn : MonoBehaviour {
 				
 			{
 				
-				instance = new CaptureScrn();
+				instance = (CaptureScrn)FindObjectOfType(typeof(CaptureScrn));
 			}
 
 			return instance;

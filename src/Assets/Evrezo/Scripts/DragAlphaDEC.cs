@@ -9,7 +9,7 @@ public class DragAlphaDEC : MonoBehaviour {
 	public float maxX;
 	public float maxY;
 	//设置抬起时人的物体的位置
-	public static Vector2 setPosOnUP;
+	public static Vector3 setPosOnUP;
 	//拖拽结束时回调脚本中事件名称
 	public string actionName;
 	//人的物体带有tk2dsprite的子物体
@@ -101,6 +101,8 @@ public class DragAlphaDEC : MonoBehaviour {
 		Screen.showCursor = true;
 
 		gameObject.transform.position = setPosOnUP;
+
+		sound.Stop();
 
 		if (ActionUpEvent != null) {
 			ActionUpEvent();

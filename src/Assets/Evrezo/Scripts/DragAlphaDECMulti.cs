@@ -8,7 +8,7 @@ public class DragAlphaDECMulti : MonoBehaviour {
 	//渐变完成的回调方法
 	public string actionName;
 	//设置抬起时人的物体的位置
-	Vector2 setPosOnUP;
+	Vector3 setPosOnUP;
 	//渐变范围
 	public float decreasingValue;
 	//人的物体带有tk2dsprite的子物体
@@ -539,6 +539,10 @@ public class DragAlphaDECMulti : MonoBehaviour {
 
 		if (transform.name == "soap") {
 			GameObject.Find("bubbles").particleSystem.Stop();
+		}
+
+		if (sound != null) {
+			sound.Stop();
 		}
 		
 		Screen.showCursor = true;

@@ -92,6 +92,8 @@ public class DragAlphaIN : MonoBehaviour {
 
 		Screen.showCursor = true;
 
+		sound.Stop();
+
 		if (ActionUpEvent != null) {
 			ActionUpEvent();
 		}

@@ -24,7 +24,7 @@ public class LaserGunCollision : MonoBehaviour {
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
 			GameObject.Find("fatBurnParticles").particleSystem.Play();
 			
-			Destroy(other.gameObject.GetComponent<BoxCollider>());
+			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
 			isGerm1Remove = true;			
 		}else if(other.gameObject.name == "outerFat2"){
@@ -32,7 +32,7 @@ public class LaserGunCollision : MonoBehaviour {
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
 			GameObject.Find("fatBurnParticles").particleSystem.Play();
 			
-			Destroy(other.gameObject.GetComponent<BoxCollider>());
+			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
 			isGerm2Remove = true;			
 		}else if(other.gameObject.name == "outerFat3"){
@@ -40,7 +40,7 @@ public class LaserGunCollision : MonoBehaviour {
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
 			GameObject.Find("fatBurnParticles").particleSystem.Play();
 			
-			Destroy(other.gameObject.GetComponent<BoxCollider>());
+			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
 			isGerm3Remove = true;			
 		}else if(other.gameObject.name == "outerFat4"){
@@ -48,7 +48,7 @@ public class LaserGunCollision : MonoBehaviour {
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
 			GameObject.Find("fatBurnParticles").particleSystem.Play();
 			
-			Destroy(other.gameObject.GetComponent<BoxCollider>());
+			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
 			isGerm4Remove = true;			
 		}else if(other.gameObject.name == "outerFat5"){
@@ -56,7 +56,7 @@ public class LaserGunCollision : MonoBehaviour {
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
 			GameObject.Find("fatBurnParticles").particleSystem.Play();
 			
-			Destroy(other.gameObject.GetComponent<BoxCollider>());
+			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
 			isGerm5Remove = true;			
 		}else if(other.gameObject.name == "outerFat6"){
@@ -64,7 +64,7 @@ public class LaserGunCollision : MonoBehaviour {
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
 			GameObject.Find("fatBurnParticles").particleSystem.Play();
 			
-			Destroy(other.gameObject.GetComponent<BoxCollider>());
+			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
 			isGerm6Remove = true;			
 		}else if(other.gameObject.name == "outerFat7"){
@@ -72,7 +72,7 @@ public class LaserGunCollision : MonoBehaviour {
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
 			GameObject.Find("fatBurnParticles").particleSystem.Play();
 			
-			Destroy(other.gameObject.GetComponent<BoxCollider>());
+			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
 			isGerm7Remove = true;			
 		}else if(other.gameObject.name == "outerFat8"){
@@ -80,7 +80,7 @@ public class LaserGunCollision : MonoBehaviour {
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
 			GameObject.Find("fatBurnParticles").particleSystem.Play();
 			
-			Destroy(other.gameObject.GetComponent<BoxCollider>());
+			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
 			isGerm8Remove = true;			
 		}else if(other.gameObject.name == "outerFat9"){
@@ -88,7 +88,7 @@ public class LaserGunCollision : MonoBehaviour {
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
 			GameObject.Find("fatBurnParticles").particleSystem.Play();
 			
-			Destroy(other.gameObject.GetComponent<BoxCollider>());
+			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
 			isGerm9Remove = true;			
 		}else if(other.gameObject.name == "outerFat10"){
@@ -96,7 +96,7 @@ public class LaserGunCollision : MonoBehaviour {
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
 			GameObject.Find("fatBurnParticles").particleSystem.Play();
 			
-			Destroy(other.gameObject.GetComponent<BoxCollider>());
+			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
 			isGerm10Remove = true;			
 		}

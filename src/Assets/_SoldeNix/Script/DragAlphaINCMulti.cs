@@ -8,7 +8,7 @@ public class DragAlphaINCMulti : MonoBehaviour
 	#region Public Variables
 	public tk2dSprite rectSpr;
 	public string actionName;
-	public Vector2 setPosOnUP;
+	public Vector3 setPosOnUP;
 	public tk2dSprite spr1;
 	public tk2dSprite spr2;
 	public tk2dSprite spr3;
@@ -298,6 +298,7 @@ public class DragAlphaINCMulti : MonoBehaviour
 		transform.renderer.sortingOrder=10;
 		gameObject.transform.localPosition=setPosOnUP;
 		Screen.showCursor=true;
+		if(sound!=null)sound.Stop();
 	
 		if (ActionUpEvent != null)
 				ActionUpEvent ();

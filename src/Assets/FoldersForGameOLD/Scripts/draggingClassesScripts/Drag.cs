@@ -10,7 +10,7 @@ public class Drag : MonoBehaviour
 		//Scissor count for detecting the scissor count
 		int scissorCount = 0;
 		//Original position of the dragged object
-		public static Vector2 setPosOnUP;
+		public static Vector3 setPosOnUP;
 		//Screen Point
 		private Vector3 screenPoint;
 		//Offset

@@ -911,7 +911,7 @@ public class treatmentScene : MonoBehaviour {
 
 		isTreatmentDone = true;
 
-		GameObject.Find ("noseInnerPartDialog").transform.localScale = new Vector3(-7.18f,0f,1);
+		GameObject.Find ("noseInnerPartDialog").transform.localPosition = new Vector3(-7.18f,0f,1);
 
 		stopHandAnim ();
 
