@@ -9,7 +9,7 @@ public class cutCollision : MonoBehaviour {
 		}
 		void OnTriggerEnter2D(Collider2D other){
 
-			iTween.MoveTo(GameObject.Find(other.gameObject.name),iTween.Hash("x",base.gameObject.transform.position.x,"y",-13.91271,"EaseType",iTween.EaseType.linear ,"islocal",true,"delay",0.3f));
+			iTween.MoveTo(GameObject.Find(other.gameObject.name),iTween.Hash("x",gameObject.transform.position.x,"y",-13.91271,"EaseType",iTween.EaseType.linear ,"islocal",true,"delay",0.3f));
 				Destroy(other);
 				sciesorCount++;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 
 public class ArrowEffect : MonoBehaviour {
-		public ArrowEffect() {}
-
 	// Use this for initialization
 	void Start () {
 

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class BgSoundController : MonoBehaviour {
 
-	public BgSoundController() {
-		
-	}
 	private static BgSoundController instance = null;
 
 	public static BgSoundController Instance

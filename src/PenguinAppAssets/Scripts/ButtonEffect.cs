@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ButtonEffect : MonoBehaviour {
 
-	public  ButtonEffect(){
-
-	}
-
 	// Use this for initialization
 	void Start () {
 

@@ -5,8 +5,6 @@ public class CaptureScrn : MonoBehaviour {
 
 	private static CaptureScrn instance;
 
-	public CaptureScrn() {}
-
 	//singleton class
 	public  static CaptureScrn Instance {
 		get {

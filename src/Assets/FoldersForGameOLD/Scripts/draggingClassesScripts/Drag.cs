@@ -23,8 +23,6 @@ public class Drag : MonoBehaviour
 		{
 				//Storing the distance between the object and the pointer in offset
 				offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-				Vector3 scanpos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-				Vector3 moveToObject = Camera.main.ScreenToWorldPoint (scanpos) + offset;
 				//Setting original position of current object
 				setPosOnUP = gameObject.transform.position;
 				if (Application.loadedLevel == 3) {
@@ -428,8 +426,6 @@ public class Drag : MonoBehaviour
 				if (transform.gameObject.transform.name != "hair" + GameManager.Instance.hairNumber) {
 						gameObject.transform.position = setPosOnUP;
 				}
-				Vector3 scanpos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-				Vector3 moveToObject = Camera.main.ScreenToWorldPoint (scanpos) + offset;
 				if (Application.loadedLevel == 3) {
 						if (transform.gameObject.transform.name == "thermameter") {
 								GameObject.Find ("thermameter").transform.localScale = new Vector3 (0.6f, 0.6f, 1f);
