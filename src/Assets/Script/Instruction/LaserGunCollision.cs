@@ -1,16 +1,16 @@
 using UnityEngine;
 
 public class LaserGunCollision : MonoBehaviour {
-	bool isGerm1Remove = false;
-	bool isGerm2Remove = false;
-	bool isGerm3Remove = false;
-	bool isGerm4Remove = false;
-	bool isGerm5Remove = false;
-	bool isGerm6Remove = false;
-	bool isGerm7Remove = false;
-	bool isGerm8Remove = false;
-	bool isGerm9Remove = false;
-	bool isGerm10Remove = false;
+	bool isFat1Burnt = false;
+	bool isFat2Burnt = false;
+	bool isFat3Burnt = false;
+	bool isFat4Burnt = false;
+	bool isFat5Burnt = false;
+	bool isFat6Burnt = false;
+	bool isFat7Burnt = false;
+	bool isFat8Burnt = false;
+	bool isFat9Burnt = false;
+	bool isFat10Burnt = false;
 
 	// Use this for initialization
 	void Start () {
@@ -26,7 +26,7 @@ public class LaserGunCollision : MonoBehaviour {
 			
 			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
-			isGerm1Remove = true;			
+			isFat1Burnt = true;			
 		}else if(other.gameObject.name == "outerFat2"){
 			GameObject.Find("fatBurnSound").audio.Play();
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
@@ -34,7 +34,7 @@ public class LaserGunCollision : MonoBehaviour {
 			
 			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
-			isGerm2Remove = true;			
+			isFat2Burnt = true;			
 		}else if(other.gameObject.name == "outerFat3"){
 			GameObject.Find("fatBurnSound").audio.Play();
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
@@ -42,7 +42,7 @@ public class LaserGunCollision : MonoBehaviour {
 			
 			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
-			isGerm3Remove = true;			
+			isFat3Burnt = true;			
 		}else if(other.gameObject.name == "outerFat4"){
 			GameObject.Find("fatBurnSound").audio.Play();
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
@@ -50,7 +50,7 @@ public class LaserGunCollision : MonoBehaviour {
 			
 			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
-			isGerm4Remove = true;			
+			isFat4Burnt = true;			
 		}else if(other.gameObject.name == "outerFat5"){
 			GameObject.Find("fatBurnSound").audio.Play();
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
@@ -58,7 +58,7 @@ public class LaserGunCollision : MonoBehaviour {
 			
 			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
-			isGerm5Remove = true;			
+			isFat5Burnt = true;			
 		}else if(other.gameObject.name == "outerFat6"){
 			GameObject.Find("fatBurnSound").audio.Play();
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
@@ -66,7 +66,7 @@ public class LaserGunCollision : MonoBehaviour {
 			
 			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
-			isGerm6Remove = true;			
+			isFat6Burnt = true;			
 		}else if(other.gameObject.name == "outerFat7"){
 			GameObject.Find("fatBurnSound").audio.Play();
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
@@ -74,7 +74,7 @@ public class LaserGunCollision : MonoBehaviour {
 			
 			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
-			isGerm7Remove = true;			
+			isFat7Burnt = true;			
 		}else if(other.gameObject.name == "outerFat8"){
 			GameObject.Find("fatBurnSound").audio.Play();
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
@@ -82,7 +82,7 @@ public class LaserGunCollision : MonoBehaviour {
 			
 			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
-			isGerm8Remove = true;			
+			isFat8Burnt = true;			
 		}else if(other.gameObject.name == "outerFat9"){
 			GameObject.Find("fatBurnSound").audio.Play();
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
@@ -90,7 +90,7 @@ public class LaserGunCollision : MonoBehaviour {
 			
 			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
-			isGerm9Remove = true;			
+			isFat9Burnt = true;			
 		}else if(other.gameObject.name == "outerFat10"){
 			GameObject.Find("fatBurnSound").audio.Play();
 			GameObject.Find("fatBurnParticles").particleSystem.transform.position = new Vector3(other.gameObject.transform.position.x,other.gameObject.transform.position.y, 0);
@@ -98,11 +98,11 @@ public class LaserGunCollision : MonoBehaviour {
 			
 			Destroy(other);
 			iTween.ScaleTo(other.gameObject,iTween.Hash("x",0f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce));
-			isGerm10Remove = true;			
+			isFat10Burnt = true;			
 		}
 
 
-		if(isGerm1Remove && isGerm2Remove && isGerm3Remove && isGerm4Remove && isGerm5Remove && isGerm6Remove && isGerm7Remove && isGerm8Remove && isGerm9Remove && isGerm10Remove){
+		if(isFat1Burnt && isFat2Burnt && isFat3Burnt && isFat4Burnt && isFat5Burnt && isFat6Burnt && isFat7Burnt && isFat8Burnt && isFat9Burnt && isFat10Burnt){
 			GameObject.Find("lazerGunSound").audio.Stop();
 		}
 	
